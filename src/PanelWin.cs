@@ -1,0 +1,46 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PanelWin : MonoBehaviour {
+	public ManagerWave managerWave;
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	public void Show(){
+		Utils.isGamePause = true;
+		this.gameObject.SetActive (true);
+		if (Utils.quest == 1) {
+			if (Utils.wave>DataGame.LoadData("wavehightmodeball")){
+				DataGame.SaveData("wavehightmodeball",Utils.wave+1);
+			}	
+		} else if (Utils.quest==2) {
+			if (Utils.wave>DataGame.LoadData("wavehightmodetime")){
+				DataGame.SaveData("wavehightmodetime",Utils.wave);
+			}		
+		}
+		SoundControl.instance.playSoundSwipePanel ();
+	}
+
+	public void Hide(){
+		Utils.isGamePause = false;
+		this.gameObject.SetActive (false);
+	}
+
+	public void ButtonNextWave(){
+		managerWave.NextWave();
+		Hide ();
+		SoundControl.instance.playSoundClick ();
+	}
+
+	public void ButtonHome(){
+		Application.LoadLevelAsync ("GameStart");
+		SoundControl.instance.playSoundClick ();
+	}
+	
+	public void ButtonQuit(){
+		Application.Quit ();
+		SoundControl.instance.playSoundClick ();
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class SoccerPlayerAnim : MonoBehaviour {
+	public SoccerPlayer soccerPlayer;
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	public void EventEndKick(){
+		soccerPlayer.EventKick ();
+	}
+
+	public void EventEndDatBong(){
+		soccerPlayer.StateSoccer (0);
+		Utils.isKick = false;
+	}
+
+}
