@@ -88,7 +88,7 @@ public class GameManager : MonoBehaviour {
 		bending = bending/10;
 		bending = Vector3.ClampMagnitude(bending,7);
 		ballKick.KickBall(bending,posEndKick);
-		if(Input.mousePosition.x - posStart.x >= 0)
+		if(bending.x >= 0)
 		{
 			Debug.Log("flick right");
 

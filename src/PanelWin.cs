@@ -12,7 +12,7 @@ public class PanelWin : MonoBehaviour {
 		Utils.isGamePause = true;
 		this.gameObject.SetActive (true);
 		if (Utils.quest == 1) {
-			if (Utils.wave>DataGame.LoadData("wavehightmodeball")){
+			if (Utils.wave+1>DataGame.LoadData("wavehightmodeball")){
 				DataGame.SaveData("wavehightmodeball",Utils.wave+1);
 			}	
 		} else if (Utils.quest==2) {
