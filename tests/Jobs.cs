@@ -55,16 +55,12 @@ public class Jobs {
 	}
 
 	[Fact]
-	public void OnlyAReleaseOnTheGoalWallKicksAndNotWhileTheBallFlies() {
+	public void OnlyAReleaseOnTheGoalWallKicksAndNoSwipeUntilTheNextBall() {
 		Play play = new Play();
-		play.Run("tap arcade", "wait 1", "swipe 400 300 400 5", "wait 1");
+		Assert.DoesNotContain("flick", play.Run("tap time", "wait 1", "swipe 400 300 400 5", "wait 1"));
 		Assert.True(AtSpot(Ball));
-		Assert.False(Utils.isKick);
-		play.Run(Play.Wide, "wait 0.6");
-		Vector3 flying = Ball;
-		Assert.Contains("fail goal", play.Run(Play.Score, "wait 2"));
-		Assert.True(Ball.x > flying.x);
-		Assert.Equal(Constraints.PLAYER_SOCCER_FLICK, Play.Find<SoccerPlayer>().getState());
+		Assert.Contains("\ngoal\n", play.Run(Play.Score, "wait 2.5"));
+		Assert.DoesNotContain("flick", play.Run(Play.Score, "wait 1"));
 	}
 
 	[Fact]
