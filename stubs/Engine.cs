@@ -175,12 +175,16 @@ namespace UnityEngine {
 
 		// A new run: every object but those kept by DontDestroyOnLoad goes, with the scenes and the input.
 		public static void Reset() {
-			foreach (GameObject g in objects.ToArray()) if (!g.keep && g.transform.parent == null) Remove(g);
+			Unload();
 			sceneNames.Clear();
 			builders.Clear();
 			quit = false;
 			pendingLoad = -1;
 			Time.timeScale = 1;
+		}
+
+		static void Unload() {
+			foreach (GameObject g in objects.ToArray()) if (!g.keep && g.transform.parent == null) Remove(g);
 		}
 
 		public static void AddScene(string name, System.Action build) {
@@ -276,7 +280,7 @@ namespace UnityEngine {
 		static void Load() {
 			int index = pendingLoad;
 			pendingLoad = -1;
-			foreach (GameObject g in objects.ToArray()) if (!g.keep && g.transform.parent == null) Remove(g);
+			Unload();
 			Application.loadedLevel = index;
 			loading = true;
 			builders[index]();
