@@ -38,7 +38,7 @@ public class GameManager : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // A pointer over a UI element never starts or ends a kick.
-        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(0))
+        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(0) || UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject())
         {
             return;
         }

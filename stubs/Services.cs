@@ -121,6 +121,6 @@ namespace UnityEngine.EventSystems {
 	public class EventSystem : MonoBehaviour {
 		public static EventSystem current;
 		void OnEnable() { current = this; }
-		public bool IsPointerOverGameObject(int pointerId) { return false; }
+		public bool IsPointerOverGameObject(int pointerId = -1) { return false; }
 	}
 }
