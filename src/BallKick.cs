@@ -15,9 +15,9 @@ public class BallKick : MonoBehaviour {
 		// Shows one randomly chosen ball model and hides the rest, so lstBall must not be empty.
 		int ran = Random.Range(0, lstBall.Length);
 
-		foreach(GameObject bóng in lstBall)
+		foreach(GameObject ball in lstBall)
 		{
-			bóng.SetActive(false);
+			ball.SetActive(false);
 		}
 		lstBall[ran].SetActive(true);
 	}

@@ -14,7 +14,7 @@ public class FailKhungThanh : MonoBehaviour {
 			ballKick.AddLucContinues();
 			if (!Utils.isCheckCollider) {
 				Utils.isCheckCollider=true;
-				GameManager.instantiate.FailGoal();	
+				GameManager.instance.FailGoal();	
 			}
 			
 		}

@@ -9,9 +9,9 @@ public class GameManager : MonoBehaviour {
 	public BallKick ballKick;
 	public LayerMask layerWallKhungThanh;
 	/*
-	 * instancital this
+	 * instance of this
 	 */
-	public static GameManager instantiate;
+	public static GameManager instance;
 	/*
 	 * Kick ball
 	 */
@@ -24,7 +24,7 @@ public class GameManager : MonoBehaviour {
 	void Awake()
 	{
 		// Set in Awake so other scripts can use the instance from their own Start.
-		instantiate = this;
+		instance = this;
 	}
 	// Use this for initialization
 	void Start () {

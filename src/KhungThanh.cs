@@ -14,7 +14,7 @@ public class KhungThanh : MonoBehaviour {
 			ballKick.AddLucContinues();
 			if (!Utils.isCheckCollider) {
 				Utils.isCheckCollider=true;
-				GameManager.instantiate.Goal();	
+				GameManager.instance.Goal();	
 			}
 		}
 	}
