@@ -111,7 +111,7 @@ public class GameManager : MonoBehaviour {
 		managerCamera.transform.LookAt(soccerPlayer.transform);
         // Time mode counts each goal and builds a new wave after 3 seconds; arcade mode shows the
         // next-wave UI instead.
-        if (Utils.quest == 2)
+        if (Utils.quest == Constraints.QUEST_TIME)
         {
             Utils.ballgoal++;
             StartCoroutine(restartWave(3));
@@ -119,7 +119,7 @@ public class GameManager : MonoBehaviour {
         // Every goal adds 100 coins to the saved total, whatever the mode.
         DataGame.SaveData(DataGame.COIN, DataGame.LoadData(DataGame.COIN) + Constraints.COIN_CONSTRAINS);
         uiGamePlay.UpdateBallNum();
-        if (Utils.quest == 1 )
+        if (Utils.quest == Constraints.QUEST_ARCADE )
         {
             uiGamePlay.ShowNextWave();
         }
@@ -136,7 +136,7 @@ public class GameManager : MonoBehaviour {
         Debug.Log("fail goal");
         // Arcade mode: a miss costs a ball, and when none are left the lose screen shows and no
         // new wave is queued.
-        if (Utils.quest == 1)
+        if (Utils.quest == Constraints.QUEST_ARCADE)
         {
             Utils.ballgoal--;
             if (Utils.ballgoal < 1)
@@ -152,7 +152,7 @@ public class GameManager : MonoBehaviour {
             }
  
         }
-        else if(Utils.quest == 2)
+        else if(Utils.quest == Constraints.QUEST_TIME)
         {
             StartCoroutine(restartWave(3));
             StartCoroutine(restartCamera(3));

@@ -24,17 +24,17 @@ public class ManagerWave : MonoBehaviour {
 	}
 
 	public void NextWave(){
-		if (Utils.quest==1) {
+		if (Utils.quest==Constraints.QUEST_ARCADE) {
 			Utils.wave++;
 		}
-		if (Utils.quest==2) {
+		if (Utils.quest==Constraints.QUEST_TIME) {
 			Utils.wave++;
 			Utils.ballgoal=0;
-			PaneTime.timeCurrent = 120;
+			PaneTime.timeCurrent = Constraints.TIME_MAX;
 		}
 		Utils.isCheckCollider = false;
 		CreateWave ();
-		if (Utils.quest==2) {
+		if (Utils.quest==Constraints.QUEST_TIME) {
 			uiGamePlay.RunTime ();	
 		}
 		uiGamePlay.UpdateBallNum ();	

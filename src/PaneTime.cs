@@ -75,7 +75,7 @@ public class PaneTime : MonoBehaviour
             Debug.Log("time out");
             // The repeat is cancelled only for quest 2; otherwise the count keeps going below
             // zero.
-            if (Utils.quest == 2)
+            if (Utils.quest == Constraints.QUEST_TIME)
             {
                 if (Utils.ballgoal >= Utils.ballMax)
                 {

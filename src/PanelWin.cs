@@ -11,11 +11,11 @@ public class PanelWin : MonoBehaviour {
 	public void Show(){
 		Utils.isGamePause = true;
 		this.gameObject.SetActive (true);
-		if (Utils.quest == 1) {
+		if (Utils.quest == Constraints.QUEST_ARCADE) {
 			if (Utils.wave+1>DataGame.LoadData("wavehightmodeball")){
 				DataGame.SaveData("wavehightmodeball",Utils.wave+1);
 			}	
-		} else if (Utils.quest==2) {
+		} else if (Utils.quest==Constraints.QUEST_TIME) {
 			if (Utils.wave>DataGame.LoadData("wavehightmodetime")){
 				DataGame.SaveData("wavehightmodetime",Utils.wave);
 			}		

@@ -11,7 +11,7 @@ public class SoccerPlayer : MonoBehaviour {
 
 	private void OnEnable() {
 		gameManager=GameObject.FindObjectOfType<GameManager>();
-		StateSoccer (3);
+		StateSoccer (Constraints.PLAYER_SOCCER_DATBONG);
 	}
 
 	public void StateSoccer(int state){
@@ -29,7 +29,7 @@ public class SoccerPlayer : MonoBehaviour {
 
 	IEnumerator wartingAnim(){
 		yield return new WaitForSeconds (1f);
-		StateSoccer (1);
+		StateSoccer (Constraints.PLAYER_SOCCER_GOAL);
 		SoundControl.instance.playSoundGoal();
 	}
 

@@ -12,7 +12,7 @@ public class SoccerPlayerAnimBlendTree : MonoBehaviour {
 	}
 
 	public void EventEndDatBong(){
-		soccerPlayer.StateSoccer (0);
+		soccerPlayer.StateSoccer (Constraints.PLAYER_SOCCER_IDLE);
 		Utils.isKick = false;
 	}
 

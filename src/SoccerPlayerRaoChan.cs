@@ -9,19 +9,19 @@ public class SoccerPlayerRaoChan : MonoBehaviour {
 	}
 
 	private void OnEnable () {
-		StateSoccer(4);
+		StateSoccer(Constraints.PLAYER_SOCCER_CHANBONG_IDE);
 	}
 
 	private void Update() {
 		if (Vector3.Distance(ballKick.transform.position,this.transform.position)<=5
 		    &&Utils.isKick) {
-			StateSoccer(5);	
+			StateSoccer(Constraints.PLAYER_SOCCER_CHANBONG_JUMP);	
 		}
 	}
 
 	void OnCollisionEnter(Collision collision) {
 		if (collision.gameObject.tag=="football") {
-			StateSoccer(4);
+			StateSoccer(Constraints.PLAYER_SOCCER_CHANBONG_IDE);
 			BallKick ballKick=collision.gameObject.GetComponent<BallKick>();
 			ballKick.ReflectCollider();
 		}

@@ -68,7 +68,7 @@ public class SoccerPlayerThuMon : MonoBehaviour {
 			m_rigibody.AddTorque(new Vector3(0,0,200));
 			break;
 		}
-		StateSoccer(7);
+		StateSoccer(Constraints.PLAYER_SOCCER_BATBONG);
 	}
 
 	public void StateSoccer(int state){
@@ -77,7 +77,7 @@ public class SoccerPlayerThuMon : MonoBehaviour {
 
 	public void ResetAtribute(){
 		this.transform.LookAt(ballKick.transform);
-		StateSoccer (6);
+		StateSoccer (Constraints.PLAYER_SOCCER_BATBONG_IDE);
 		this.transform.position = initPos;
 		this.transform.rotation = initRotate;
 		m_rigibody.velocity=Vector3.zero;

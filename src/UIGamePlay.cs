@@ -10,12 +10,12 @@ public class UIGamePlay : MonoBehaviour {
 	public PanelPause panelPause;
 	// Use this for initialization
 	private void Start () {
-		if (Utils.quest==2 && Utils.wave == 1) {
+		if (Utils.quest==Constraints.QUEST_TIME && Utils.wave == 1) {
 			panelTime.Show();
-			panelTime.RunTime(120);
+			panelTime.RunTime(Constraints.TIME_MAX);
 			Utils.ballMax=8+(Utils.wave*2);
 			Utils.ballgoal=0;
-		} else if (Utils.quest==1 && Utils.wave==1) {
+		} else if (Utils.quest==Constraints.QUEST_ARCADE && Utils.wave==1) {
 			panelTime.Hide();
 			Utils.ballMax = 10;
 			Utils.ballgoal = Utils.ballMax;
@@ -26,16 +26,16 @@ public class UIGamePlay : MonoBehaviour {
 	}
 
 	public void RunTime(){
-		panelTime.RunTime(120);
+		panelTime.RunTime(Constraints.TIME_MAX);
 		Utils.ballMax = 8 + (Utils.wave * 2);
 		Utils.ballgoal = 0;
 	}
 
 	public void UpdateBallNum(){
 		panelWave.SetWave (Utils.wave);
-		if (Utils.quest == 2) {
+		if (Utils.quest == Constraints.QUEST_TIME) {
 			panelBallNum.SetBall (Utils.ballgoal+"/"+Utils.ballMax);		
-		} else if (Utils.quest==1){
+		} else if (Utils.quest==Constraints.QUEST_ARCADE){
 			panelBallNum.SetBall (Utils.ballgoal+"");		
 		}
 		panelCoin.SetCoin (DataGame.LoadData ("coingame"));	

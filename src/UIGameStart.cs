@@ -16,13 +16,13 @@ public class UIGameStart : MonoBehaviour {
 	}
 
 	public void ButtonModeArcade(){
-		Utils.quest = 1;
+		Utils.quest = Constraints.QUEST_ARCADE;
 		Application.LoadLevelAsync ("GamePlay");
 		SoundControl.instance.playSoundClick ();
 	}
 
 	public void ButtonModeTimeDown(){
-		Utils.quest = 2;
+		Utils.quest = Constraints.QUEST_TIME;
 		Application.LoadLevelAsync ("GamePlay");
 		SoundControl.instance.playSoundClick ();
 	}

@@ -7,7 +7,7 @@ public class Utils : MonoBehaviour {
 	public static bool isKick=false;
 	//qeust==1--> chế độ bóng
 	//quest==2--> chế độ thời gian
-	public static int quest=1;
+	public static int quest=Constraints.QUEST_ARCADE;
 	public static bool isCheckCollider=false;
 	//goal
 	public static int ballgoal = 0;
