@@ -65,7 +65,7 @@ public class ManagerCreateRaoChan : MonoBehaviour {
 		 */
 		for(int i=0;i< lstRandom.Count;i++)
 		{
-			GameObject objSoccerRaoChan =  Instantiate(soccerRaoChan.gameObject,lstRaoChan[lstRandom[i]].position,Quaternion.identity) as GameObject;
+			GameObject objSoccerRaoChan =  Instantiate(soccerRaoChan.gameObject,lstRaoChan[lstRandom[i]].position,Quaternion.identity);
 			// Each defender turns to face the ball.
 			objSoccerRaoChan.transform.LookAt(ballKickLookAt.transform.position);
 		}

@@ -9,6 +9,6 @@ public class PanelBallNum : MonoBehaviour {
 	}
 
 	public void SetBall(string value){
-		txtBall.text = value+"";
+		txtBall.text = value;
 	}
 }

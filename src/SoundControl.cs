@@ -30,11 +30,9 @@ public class SoundControl : MonoBehaviour {
 	private void createSound() {
 		lstSound = new AudioSource[lstClip.Length];
 		for (int i=0;i<numberMaxMusicBackground;i++) {
-			lstSound [i] = new AudioSource ();
 			lstSound [i] = AddAudio (true, lstClip [i]);
 		}
 		for (int i=numberMaxMusicBackground;i<lstClip.Length;i++) {
-			lstSound [i] = new AudioSource ();
 			lstSound [i] = AddAudio (false, lstClip [i]);
 		}
 	}
